@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using Microsoft.Data.Sqlite;
 using WinMeifaDataShengji;
 using Xunit;
 
@@ -8,9 +9,28 @@ namespace WinMeifaDataShengji.Tests
     //所有测试共用一个数据库文件和 DbHelperSQL 的连接字符串，放在一个类里依次执行
     public class ShujukuHelpTests
     {
-        private static readonly string datapath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MrmfDB.mdb");
+        private static readonly string dirPath = AppDomain.CurrentDomain.BaseDirectory;
+        private static readonly string datapath = Path.Combine(dirPath, "MrmfDB.mdb");
         private readonly ShujukuHelp help = new ShujukuHelp();
         private string message;
+
+        //用 stubs/MrmfDB-old.sql 建一个旧版本的数据库，sqlstr 再在上面执行
+        private void JiuShujuku(string sqlstr = "")
+        {
+            File.Delete(datapath);
+            using (SqliteConnection conn = new SqliteConnection("Data Source=" + datapath + ";Pooling=False"))
+            {
+                conn.Open();
+                SqliteCommand cmd = conn.CreateCommand();
+                cmd.CommandText = File.ReadAllText(Path.Combine(dirPath, "MrmfDB-old.sql")) + sqlstr;
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        private static object Cha(string sql)
+        {
+            return DbHelperSQL.GetSingle(sql);
+        }
 
         [Fact]
         public void ShujukuBuCunzai()
@@ -18,6 +38,97 @@ namespace WinMeifaDataShengji.Tests
             File.Delete(datapath);
             Assert.False(help.UpdateData35(out message));
             Assert.Equal("数据库不存在！", message);
+        }
+
+        [Fact]
+        public void UpdateData35()
+        {
+            JiuShujuku();
+            Assert.True(help.UpdateData35(out message));
+            Cha("select MeiRongRebate from DiscountCard");
+            Cha("select ID from PackageCard");
+            Assert.Equal("XS0001", Cha("select SaleNum from V_VipExpenseInfo where YinLianMoney is null"));
+        }
+
+        [Fact]
+        public void UpdateData45()
+        {
+            JiuShujuku();
+            help.UpdateData35(out message);
+            Assert.True(help.UpdateData45(out message));
+            Cha("select Koubeibi from VipInfo");
+            Cha("select ID from GuadanDetail");
+            Assert.Equal("XS0001", Cha("select SaleNum from V_VipExpenseInfo where NsgNum is null"));
+        }
+
+        [Fact]
+        public void UpdateData56()
+        {
+            JiuShujuku("insert into SendList (AccepterPhone) values ('13800000000');");
+            help.UpdateData35(out message);
+            help.UpdateData45(out message);
+            Assert.True(help.UpdateData56(out message));
+            Cha("select Tuijianmanyi from VipInfo");
+            Cha("select ID from DianBill");
+            Cha("select State from V_Goods_Stock");
+            Assert.Null(Cha("select AccepterPhone from SendList"));
+        }
+
+        [Fact]
+        public void UpdateData67()
+        {
+            JiuShujuku();
+            help.UpdateData35(out message);
+            help.UpdateData45(out message);
+            help.UpdateData56(out message);
+            Assert.True(help.UpdateData67(out message));
+            Cha("select Danjuremark from GuadanDetail");
+            Cha("select ID from FukuaiWay");
+            Assert.Equal("XS0001", Cha("select SaleNum from V_SaleMain_detail where Danjuremark is null"));
+        }
+
+        [Fact]
+        public void JibenDataZhiJiaYiCi()
+        {
+            JiuShujuku();
+            help.UpdateData35(out message);
+            Assert.True(help.JibenData());
+            Assert.True(help.JibenData());
+            Assert.Equal(1L, Cha("select count(*) from OldYouXiang where YouXName = 'notify@mail.example'"));
+            Assert.Equal("会员管理/商品管理/销售管理/返利设置/口碑兑换", Cha("select EmpLimits from EmpInfo where EmpCode = '001'"));
+        }
+
+        [Fact]
+        public void QiDong()
+        {
+            JiuShujuku();
+            StringWriter writer = new StringWriter();
+            Console.SetOut(writer);
+            Assert.Equal(0, Program.Main());
+            Assert.Equal("UpdateData35 升级成功！\nUpdateData45 升级成功！\nUpdateData56 升级成功！\nUpdateData67 升级成功！\nJibenData 升级成功！\n", writer.ToString().Replace("\r", ""));
+            Assert.Equal(1L, Cha("select count(*) from OldYouXiang"));
+        }
+
+        [Fact]
+        public void MeiYouYaoJiaDe()
+        {
+            JiuShujuku();
+            Program.Main();
+            object jiegou = Cha("select group_concat(sql) from sqlite_master");
+            Assert.False(help.UpdateData35(out message));
+            Assert.False(help.UpdateData45(out message));
+            Assert.False(help.UpdateData67(out message));
+            Assert.Equal(jiegou, Cha("select group_concat(sql) from sqlite_master"));
+        }
+
+        [Fact]
+        public void ShibaiHuiGun()
+        {
+            //旧数据库少了 ServeSort 表，加字段失败，这一步的其它改动都不留
+            JiuShujuku("drop table ServeSort;");
+            Assert.False(help.UpdateData35(out message));
+            Assert.ThrowsAny<Exception>(() => Cha("select MeiRongRebate from DiscountCard"));
+            Assert.ThrowsAny<Exception>(() => Cha("select ID from GuKeYuYue"));
         }
     }
 }
