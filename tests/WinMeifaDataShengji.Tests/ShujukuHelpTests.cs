@@ -27,11 +27,6 @@ namespace WinMeifaDataShengji.Tests
             }
         }
 
-        private static object Cha(string sql)
-        {
-            return DbHelperSQL.GetSingle(sql);
-        }
-
         [Fact]
         public void ShujukuBuCunzai()
         {
@@ -45,9 +40,9 @@ namespace WinMeifaDataShengji.Tests
         {
             JiuShujuku();
             Assert.True(help.UpdateData35(out message));
-            Cha("select MeiRongRebate from DiscountCard");
-            Cha("select ID from PackageCard");
-            Assert.Equal("XS0001", Cha("select SaleNum from V_VipExpenseInfo where YinLianMoney is null"));
+            DbHelperSQL.GetSingle("select MeiRongRebate from DiscountCard");
+            DbHelperSQL.GetSingle("select ID from PackageCard");
+            Assert.Equal("XS0001", DbHelperSQL.GetSingle("select SaleNum from V_VipExpenseInfo where YinLianMoney is null"));
         }
 
         [Fact]
@@ -56,9 +51,9 @@ namespace WinMeifaDataShengji.Tests
             JiuShujuku();
             help.UpdateData35(out message);
             Assert.True(help.UpdateData45(out message));
-            Cha("select Koubeibi from VipInfo");
-            Cha("select ID from GuadanDetail");
-            Assert.Equal("XS0001", Cha("select SaleNum from V_VipExpenseInfo where NsgNum is null"));
+            DbHelperSQL.GetSingle("select Koubeibi from VipInfo");
+            DbHelperSQL.GetSingle("select ID from GuadanDetail");
+            Assert.Equal("XS0001", DbHelperSQL.GetSingle("select SaleNum from V_VipExpenseInfo where NsgNum is null"));
         }
 
         [Fact]
@@ -68,10 +63,10 @@ namespace WinMeifaDataShengji.Tests
             help.UpdateData35(out message);
             help.UpdateData45(out message);
             Assert.True(help.UpdateData56(out message));
-            Cha("select Tuijianmanyi from VipInfo");
-            Cha("select ID from DianBill");
-            Cha("select State from V_Goods_Stock");
-            Assert.Null(Cha("select AccepterPhone from SendList"));
+            DbHelperSQL.GetSingle("select Tuijianmanyi from VipInfo");
+            DbHelperSQL.GetSingle("select ID from DianBill");
+            DbHelperSQL.GetSingle("select State from V_Goods_Stock");
+            Assert.Null(DbHelperSQL.GetSingle("select AccepterPhone from SendList"));
         }
 
         [Fact]
@@ -82,9 +77,9 @@ namespace WinMeifaDataShengji.Tests
             help.UpdateData45(out message);
             help.UpdateData56(out message);
             Assert.True(help.UpdateData67(out message));
-            Cha("select Danjuremark from GuadanDetail");
-            Cha("select ID from FukuaiWay");
-            Assert.Equal("XS0001", Cha("select SaleNum from V_SaleMain_detail where Danjuremark is null"));
+            DbHelperSQL.GetSingle("select Danjuremark from GuadanDetail");
+            DbHelperSQL.GetSingle("select ID from FukuaiWay");
+            Assert.Equal("XS0001", DbHelperSQL.GetSingle("select SaleNum from V_SaleMain_detail where Danjuremark is null"));
         }
 
         [Fact]
@@ -94,8 +89,8 @@ namespace WinMeifaDataShengji.Tests
             help.UpdateData35(out message);
             Assert.True(help.JibenData());
             Assert.True(help.JibenData());
-            Assert.Equal(1L, Cha("select count(*) from OldYouXiang where YouXName = 'notify@mail.example'"));
-            Assert.Equal("会员管理/商品管理/销售管理/返利设置/口碑兑换", Cha("select EmpLimits from EmpInfo where EmpCode = '001'"));
+            Assert.Equal(1L, DbHelperSQL.GetSingle("select count(*) from OldYouXiang where YouXName = 'notify@mail.example'"));
+            Assert.Equal("会员管理/商品管理/销售管理/返利设置/口碑兑换", DbHelperSQL.GetSingle("select EmpLimits from EmpInfo where EmpCode = '001'"));
         }
 
         [Fact]
@@ -106,7 +101,7 @@ namespace WinMeifaDataShengji.Tests
             Console.SetOut(writer);
             Assert.Equal(0, Program.Main());
             Assert.Equal("UpdateData35 升级成功！\nUpdateData45 升级成功！\nUpdateData56 升级成功！\nUpdateData67 升级成功！\nJibenData 升级成功！\n", writer.ToString().Replace("\r", ""));
-            Assert.Equal(1L, Cha("select count(*) from OldYouXiang"));
+            Assert.Equal(1L, DbHelperSQL.GetSingle("select count(*) from OldYouXiang"));
         }
 
         [Fact]
@@ -114,11 +109,11 @@ namespace WinMeifaDataShengji.Tests
         {
             JiuShujuku();
             Program.Main();
-            object jiegou = Cha("select group_concat(sql) from sqlite_master");
+            object jiegou = DbHelperSQL.GetSingle("select group_concat(sql) from sqlite_master");
             Assert.False(help.UpdateData35(out message));
             Assert.False(help.UpdateData45(out message));
             Assert.False(help.UpdateData67(out message));
-            Assert.Equal(jiegou, Cha("select group_concat(sql) from sqlite_master"));
+            Assert.Equal(jiegou, DbHelperSQL.GetSingle("select group_concat(sql) from sqlite_master"));
         }
 
         [Fact]
@@ -127,8 +122,8 @@ namespace WinMeifaDataShengji.Tests
             //旧数据库少了 ServeSort 表，加字段失败，这一步的其它改动都不留
             JiuShujuku("drop table ServeSort;");
             Assert.False(help.UpdateData35(out message));
-            Assert.ThrowsAny<Exception>(() => Cha("select MeiRongRebate from DiscountCard"));
-            Assert.ThrowsAny<Exception>(() => Cha("select ID from GuKeYuYue"));
+            Assert.ThrowsAny<Exception>(() => DbHelperSQL.GetSingle("select MeiRongRebate from DiscountCard"));
+            Assert.ThrowsAny<Exception>(() => DbHelperSQL.GetSingle("select ID from GuKeYuYue"));
         }
     }
 }
