@@ -470,10 +470,8 @@ namespace WinMeifaDataShengji
                 strSqlList.Add(sqlstr);
                 strSqlList.Add(sqlstr1);
             }
-            string sqlstr3 = "alter table [SendList] drop column AccepterPhone ";
-            string sqlstr4 = "alter table [SendList] add column [AccepterPhone] Text";
+            string sqlstr3 = "alter table [SendList] alter column [AccepterPhone] Text";
             strSqlList.Add(sqlstr3);
-            strSqlList.Add(sqlstr4);
             exit = BiaoExit(datapath, "State", "GoodsChange");
             if (!exit)//判断某个表里面的字段是否存在 
             {

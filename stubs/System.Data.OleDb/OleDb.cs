@@ -26,10 +26,6 @@ namespace System.Data.OleDb
         public void Open()
         {
             sqlite.Open();
-            //删除字段时 SQLite 会重新检查所有视图，Jet 写法的视图通不过，打开后跳过这个检查
-            SqliteCommand cmd = sqlite.CreateCommand();
-            cmd.CommandText = "PRAGMA writable_schema=ON";
-            cmd.ExecuteNonQuery();
         }
 
         public OleDbTransaction BeginTransaction()

@@ -66,7 +66,7 @@ namespace WinMeifaDataShengji.Tests
             DbHelperSQL.GetSingle("select Tuijianmanyi from VipInfo");
             DbHelperSQL.GetSingle("select ID from DianBill");
             DbHelperSQL.GetSingle("select State from V_Goods_Stock");
-            Assert.Null(DbHelperSQL.GetSingle("select AccepterPhone from SendList"));
+            Assert.Equal("13800000000", DbHelperSQL.GetSingle("select AccepterPhone from SendList"));
         }
 
         [Fact]
