@@ -582,7 +582,7 @@ namespace WinMeifaDataShengji
         public bool JibenData()
         {
             List<string> strSqlList = new List<string>();
-            bool exit = IsExait("select YouXName from OldYouXiang where YouXName ='notify@mail.example'");
+            bool exit = IsExist("select YouXName from OldYouXiang where YouXName ='notify@mail.example'");
             if (!exit)
             {
                 string sqlstr = "insert into OldYouXiang (YouXName, YouXAPwd, isLaoBan, Remark)values('notify@mail.example','YOUR_MAIL_PASSWORD', false, ' ')";//添加邮箱信息
@@ -613,7 +613,7 @@ namespace WinMeifaDataShengji
 
                 return true;
         }
-        private bool IsExait(string sql)
+        private bool IsExist(string sql)
         {
             object aa = DbHelperSQL.GetSingle(sql);
             if (aa == null || aa.ToString().Trim() == "")
