@@ -615,8 +615,8 @@ namespace WinMeifaDataShengji
         }
         private bool IsExist(string sql)
         {
-            object aa = DbHelperSQL.GetSingle(sql);
-            if (aa == null || aa.ToString().Trim() == "")
+            object obj = DbHelperSQL.GetSingle(sql);
+            if (obj == null || obj.ToString().Trim() == "")
             {
                 return false;
             }
